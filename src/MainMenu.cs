@@ -77,6 +77,7 @@ void buttonFunctions(RaycastHit mhit){
 		if(mhit.collider.gameObject == feedbackButton.gameObject)
 		{
 			Camera.main.audio.PlayOneShot(clickSound);
+			SendFeedbackMail();
 		}
 		if(mhit.collider.gameObject == exitDialogYesButton.gameObject)
 		{
