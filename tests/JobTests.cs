@@ -20,10 +20,10 @@ public class JobTests
 		Engine.log.Clear();
 	}
 
-	static HudCameraScript Level(int vehicle, int level)
+	internal static HudCameraScript Level(int vehicle, int level, string platform = "Android")
 	{
 		Play.Start();
-		Run("pref Splash 1", "pref Vehicle " + vehicle, "pref Level " + level, "load Level");
+		Run("pref Splash 1", "pref Vehicle " + vehicle, "pref Level " + level, "platform " + platform, "load Level");
 		return Get<HudCameraScript>("Hud Camera");
 	}
 

@@ -6,10 +6,7 @@ public class RuleTests
 {
 	static DriveScript Level(string platform)
 	{
-		Play.Start();
-		foreach (string line in new[] { "pref Splash 1", "pref Vehicle 1", "pref Level 2", "platform " + platform, "load Level" })
-			Play.Run(line);
-		return Play.Find("Hud Camera").GetComponent<HudCameraScript>().driveScript;
+		return JobTests.Level(1, 2, platform).driveScript;
 	}
 
 	[Fact]

@@ -111,10 +111,10 @@ namespace UnityEngine
 			get { return base.enabled; }
 			set
 			{
-				bool starts = value && !base.enabled && playOnAwake && clip != null;
-				if (!value && base.enabled && playOnAwake && clip != null) Stop();
+				bool turns = value != base.enabled && playOnAwake && clip != null;
+				if (turns && !value) Stop();
 				base.enabled = value;
-				if (starts) Play();
+				if (turns && value) Play();
 			}
 		}
 

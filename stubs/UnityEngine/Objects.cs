@@ -21,9 +21,12 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			obj.destroyed = true;
 			if (obj is GameObject) ((GameObject)obj).Remove();
-			else ((Component)obj).gameObject.components.Remove((Component)obj);
+			else
+			{
+				obj.destroyed = true;
+				((Component)obj).gameObject.components.Remove((Component)obj);
+			}
 		}
 
 		public static void Destroy(Object obj, float t)
