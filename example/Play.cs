@@ -126,8 +126,8 @@ public static class Play
 			Console.WriteLine("scene " + Engine.scene);
 			foreach (var pref in PlayerPrefs.values)
 				Console.WriteLine("pref " + pref.Key + " = " + pref.Value);
-			foreach (GameObject o in Engine.objects.Where(o => o.GetComponent<TextMesh>() != null))
-				Console.WriteLine("text " + o.name + ": '" + o.GetComponent<TextMesh>().text + "' " + o.GetComponent<TextMesh>().color);
+			foreach (TextMesh text in Engine.objects.Select(o => o.GetComponent<TextMesh>()).Where(text => text != null))
+				Console.WriteLine("text " + text.gameObject.name + ": '" + text.text + "' " + text.color);
 			return;
 		}
 		GameObject target = Find(name);
