@@ -392,7 +392,7 @@ public class HudCameraScript : MonoBehaviour {
 		iTween.MoveTo( dollarSign, iTween.Hash( "y", dollarSign.transform.position.y + 6 ,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0.8f));
 		iTween.MoveTo( dollarSign, iTween.Hash( "x", dollarSign.transform.position.x - 3 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 1.0f));
 		iTween.ScaleTo( dollarSign, iTween.Hash( "x", 0,"y", 0 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 1.0f));
-		iTween.MoveTo( dollarSign, iTween.Hash( "y", ( dollarSign.transform.position.y - 6 ),"x", dollarSign.transform.position.x + 3  ,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0, "delay", 2.0f));
+		iTween.MoveTo( dollarSign, iTween.Hash( "y", dollarSign.transform.position.y ,"x", dollarSign.transform.position.x  ,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0, "delay", 2.0f));
 		iTween.ScaleTo( dollarSign, iTween.Hash( "x", 1,"y", 1 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 2.0f));
 	
 		passengerImage.SetActive(false);
@@ -407,7 +407,7 @@ public class HudCameraScript : MonoBehaviour {
 		iTween.MoveTo( passengerMissed, iTween.Hash( "y", passengerMissed.transform.position.y + 6.0f	 	,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0.8f));
 		iTween.MoveTo( passengerMissed, iTween.Hash( "x", passengerMissed.transform.position.x + 5 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 2.0f));
 		iTween.ScaleTo( passengerMissed, iTween.Hash( "x", 0,"y", 0 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 2.0f));
-		iTween.MoveTo( passengerMissed, iTween.Hash( "y", ( passengerMissed.transform.position.y - 6 ),"x", passengerMissed.transform.position.x - 5  ,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0, "delay", 5.0f));
+		iTween.MoveTo( passengerMissed, iTween.Hash( "y", passengerMissed.transform.position.y ,"x", passengerMissed.transform.position.x  ,"easeType", iTween.EaseType.easeOutBounce, "loopType", iTween.LoopType.none, "time", 0, "delay", 5.0f));
 		iTween.ScaleTo( passengerMissed, iTween.Hash( "x", 1,"y", 1 ,"easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0.4f, "delay", 5.0f));
 	
 		passengerTimeText.transform.GetComponent<TextMesh>().color = Color.green ;

@@ -15,8 +15,8 @@ public class MainMenu : MonoBehaviour {
 	void Awake(){
 		}
 	void Start () {
-	// Splash is 0 on a fresh launch and after exiting through the dialog, so the splash plays and
-	// the first-run values are seeded again.
+	// Splash is 0 on a fresh launch and after exiting through the dialog, so the splash plays
+	// again; the first-run values below are seeded once.
 	if (PlayerPrefs.GetInt("Splash") == 0)
 		{
 			GetComponent<AudioSource>().enabled = false;
@@ -32,7 +32,7 @@ public class MainMenu : MonoBehaviour {
 			if(PlayerPrefs.GetInt("firstLevelPref") == 0){
 				
 				PlayerPrefs.SetInt("firstLevelComplete", 1);
-				PlayerPrefs.SetInt("firstLevelPref", 0);
+				PlayerPrefs.SetInt("firstLevelPref", 1);
 			}
 		}
 		if (PlayerPrefs.GetInt("Splash") == 1)
@@ -51,7 +51,7 @@ public class MainMenu : MonoBehaviour {
 		if(Physics.Raycast(myRay,out hit)&&   Input.GetMouseButtonUp(0))    {
 			buttonFunctions(hit);
 		}
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			// Slides the exit dialog into view at y -10; the No button moves it back to -15.
 			iTween.MoveTo(exitDialog, iTween.Hash("y", -10f,"easeType", iTween.EaseType.easeOutBack, "loopType", iTween.LoopType.none,"time",1f));
 			}

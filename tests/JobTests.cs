@@ -207,6 +207,7 @@ public class JobTests
 		Assert.True(rider.transform.position.z < hud.driveScript.backDoor.transform.position.z - 1);
 		Run("wait 4");
 		Assert.DoesNotContain(rider, Engine.objects);
+		Assert.Equal(new Vector3(7, 994, 0), Play.Find("Dollar Sign").transform.position);
 	}
 
 	[Fact]
@@ -225,6 +226,8 @@ public class JobTests
 		Assert.True(Get<Passenger>("Stop 2").isReached);
 		Assert.True(Active("Stop 1"));
 		Assert.Equal(1000, Play.Find("Passenger Missed").transform.position.y);
+		Run("wait 5");
+		Assert.Equal(new Vector3(-5, 994, 0), Play.Find("Passenger Missed").transform.position);
 	}
 
 	[Fact]
