@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == buttonUp; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key.ToString()); }
 		public static bool GetKey(string name) { return keys.Contains(name); }
-		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key.ToString()); }
+		public static bool GetKeyDown(KeyCode key) { return GetKey(key); }
 
 		public static float GetAxis(string axisName)
 		{
