@@ -136,7 +136,7 @@ public class HudCameraScript : MonoBehaviour {
 		driveScript = (DriveScript) Vehicle.GetComponent("DriveScript");
 		smoothFollowScript = (SmoothFollowCSharp) OutSideCamera .GetComponent("SmoothFollowCSharp");
 		earningText.transform.GetComponent<TextMesh> ().text = " $ " + PlayerPrefs.GetInt("Earning") + "";
-		levelStrip.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/LevelSelection/Levels Text/l"+ PlayerPrefs.GetInt("Level"), typeof(Sprite)) as Sprite;
+		levelStrip.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/LevelSelection/Levels Text/l"+ PlayerPrefs.GetInt("Level"), typeof(Sprite));
 		// The level strip slides in to x 0 between 1 and 2 s, then out to x -8 between 2 and 3 s.
 		iTween.MoveTo( levelStrip, iTween.Hash( "x", 0 ,"easeType", iTween.EaseType.easeOutBack, "loopType", iTween.LoopType.none, "time", 1f, "delay", 1f));
 		iTween.MoveTo( levelStrip, iTween.Hash( "x", -8.0f ,"easeType", iTween.EaseType.easeInBack, "loopType", iTween.LoopType.none, "time", 1f,"delay", 2f));
@@ -217,12 +217,12 @@ public class HudCameraScript : MonoBehaviour {
 	#region TOUCH AND BUTTON FUNCTION 
 	void touchBegainFunctions(RaycastHit mhit ) {//ACCELERATOR AND BREAK
 		if(mhit.collider.gameObject == raceButton.gameObject) {
-		raceButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Race1", typeof(Sprite)) as Sprite;
+		raceButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Race1", typeof(Sprite));
 		driveScript.accelerator = 1.0f;
 		driveScript.raceOn =true;
 		}
 		if(mhit.collider.gameObject == breakButton.gameObject) {
-		breakButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Break1", typeof(Sprite)) as Sprite;
+		breakButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Break1", typeof(Sprite));
 		driveScript.accelerator = -1.0f;
 		}
 	}
@@ -230,20 +230,20 @@ public class HudCameraScript : MonoBehaviour {
 		if(hit.collider.gameObject == gearButton.gameObject) {//DIRECTION
 			// The gear cycles 0 to 1 to -1 and back to 0. The sprites go Gear1, Gear3, then Gear2.
 			if (direction == 0) {
-				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear1", typeof(Sprite)) as Sprite;
+				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear1", typeof(Sprite));
 				direction = 1;
 			}
 			else if (direction == 1) {
-				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear3", typeof(Sprite)) as Sprite;
+				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear3", typeof(Sprite));
 				direction = -1;
 			}
 			else if (direction == -1) {
-				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear2", typeof(Sprite)) as Sprite;
+				gearButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Gear2", typeof(Sprite));
 				direction = 0;
 			}
 		}
-		raceButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Race", typeof(Sprite)) as Sprite;
-		breakButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Break", typeof(Sprite)) as Sprite;
+		raceButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Race", typeof(Sprite));
+		breakButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/Break", typeof(Sprite));
 		driveScript.accelerator = 0.0f;
 		driveScript.raceOn = false;
 		driveScript.releaseBreak();
@@ -271,12 +271,12 @@ public class HudCameraScript : MonoBehaviour {
 		if ((int)driveScript.speed > 0) {
 			// The raw speed is divided by 2.3 and truncated, e.g. 115 shows as 50 KPH. Abs makes
 			// reverse read positive.
-			float speed = (int)Mathf.Abs (driveScript.speed/2.3f);
-			speedText.transform.GetComponent<TextMesh> ().text = " " + (int)speed + " KPH" ;
+			int speed = (int)Mathf.Abs (driveScript.speed/2.3f);
+			speedText.transform.GetComponent<TextMesh> ().text = " " + speed + " KPH" ;
 		}
 		else {
-			float speed = (int)Mathf.Abs (driveScript.speed/2.3f);
-			speedText.transform.GetComponent<TextMesh> ().text = " " + (int)speed + " KPH";
+			int speed = (int)Mathf.Abs (driveScript.speed/2.3f);
+			speedText.transform.GetComponent<TextMesh> ().text = " " + speed + " KPH";
 		}
 		
 		// Both clocks stop while paused. The passenger clock runs only while startposition is set.
@@ -422,14 +422,14 @@ public class HudCameraScript : MonoBehaviour {
 	private void radioFunction () {
 		if(!isRadioOn){
 			playRadio();
-			radioButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/RadioON", typeof(Sprite)) as Sprite;
+			radioButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/RadioON", typeof(Sprite));
 			isRadioOn =true;
 
 		}
 		else{
 			stopRadio();
 			//PLAY RADIO STOP MUSIC
-			radioButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/RadioOff", typeof(Sprite)) as Sprite;
+			radioButton.GetComponent<SpriteRenderer> ().sprite = (Sprite)Resources.Load("2D/GamePlay/RadioOff", typeof(Sprite));
 			isRadioOn = false;
 		}
 	}
