@@ -36,7 +36,7 @@ public class DriveScript : MonoBehaviour {
 	GameObject parkingPosition;
 	public GameObject hudCameraObj;
 	public HudCameraScript hudScript;
-	int Platform;
+	RuntimePlatform Platform;
 	GameObject gameplay;
 	PassengerExitAI passengerExitAI;
 	void Start () {
@@ -64,7 +64,7 @@ public class DriveScript : MonoBehaviour {
 		}
 		isBusParked = false;
 		parkingPosition = new GameObject();
-		Platform = (int)Application.platform;
+		Platform = Application.platform;
 		
 		hudCameraObj = GameObject.Find("Hud Camera");
 		hudScript = (HudCameraScript)hudCameraObj.GetComponent("HudCameraScript");
@@ -126,11 +126,10 @@ public class DriveScript : MonoBehaviour {
 	
 	public void rayCastFunction()
 		{
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
-		Vector3 fd = transform.TransformDirection(Vector3.forward);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		// The ray goes straight down along the truck's own up axis, so only stop markers under the
 		// truck fire.
-		if (Physics.Raycast(transform.position, -fwd, out hit))
+		if (Physics.Raycast(transform.position, -up, out hit))
 		{
 			Debug.DrawLine (transform.position, hit.point, Color.red);
 			if(hit.collider.gameObject.tag == "PassengerStart")
@@ -184,7 +183,7 @@ public class DriveScript : MonoBehaviour {
 		power = accelerator*enginePower*engineStart;	
 
 			// In the editor, keyboard axes replace accelerator and steer.
-			if(Platform == (int)RuntimePlatform.WindowsEditor || Platform == (int)RuntimePlatform.OSXEditor)
+			if(Platform == RuntimePlatform.WindowsEditor || Platform == RuntimePlatform.OSXEditor)
 		{
 			power = Input.GetAxis("Vertical") * enginePower; 
 			steer = Input.GetAxis("Horizontal") * maxSteer;
