@@ -123,5 +123,3 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 }
-
-namespace UnityEngine.UI { }
