@@ -108,10 +108,10 @@ void buttonFunctions(RaycastHit mhit){
 	
 	public void SendFeedbackMail()
 	{
-		AndroidJavaObject temp;
-		AndroidJavaClass myClass = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
-		temp = myClass.CallStatic<AndroidJavaObject>("instance");
-		temp.Call("sendEmail",new object[] {"Garbage Truck Simulator", "com.example.garbagetrucksimulator"," 1, 1.0 ", "admin@support.example"});
+		AndroidJavaObject emailActivity;
+		AndroidJavaClass emailActivityClass = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
+		emailActivity = emailActivityClass.CallStatic<AndroidJavaObject>("instance");
+		emailActivity.Call("sendEmail",new object[] {"Garbage Truck Simulator", "com.example.garbagetrucksimulator"," 1, 1.0 ", "admin@support.example"});
 	}
 	
 	
