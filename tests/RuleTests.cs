@@ -1,4 +1,4 @@
-// The rules and branches the jobs rest on.
+// The rules and branches the game rests on.
 using UnityEngine;
 using Xunit;
 
@@ -6,7 +6,7 @@ public class RuleTests
 {
 	static DriveScript Level(string platform)
 	{
-		return JobTests.Level(1, 2, platform).driveScript;
+		return GameTests.Level(1, 2, platform).driveScript;
 	}
 
 	[Fact]

@@ -1,11 +1,11 @@
-// One test a job of the game, run as the start runs it: its scenes, its commands, its frames.
+// One test for each thing the game does, run as the start runs it: its scenes, its commands, its frames.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
 	static void Run(params string[] lines)
 	{
